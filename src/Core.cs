@@ -412,6 +412,7 @@ public class Core : MonoBehaviour
         if(Util.isTrue(difang.isbags))
         {
             int bagindex = Util.ramdonInArray(Util.stringArrayToIntArray(difang.bagindexs));
+            addBag(bagindex);
         }
         guankaTimes += 1;
         autoGuaji.tansuo();

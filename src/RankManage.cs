@@ -7,11 +7,14 @@ using System.Text;
 public class RankManage : MonoBehaviour {
     public string[] ranks;
     public LoopScrollRect scrollPlane;
+    /// <summary>
+    /// The host the rank file is fetched from, with no scheme.
+    /// </summary>
+    public string host = "192.168.0.6";
 
-    public static IEnumerator loadPatch(string fn, System.Action<string> callback)
+    public IEnumerator loadPatch(string fn, System.Action<string> callback)
     {
-        // The address has no scheme and points at one fixed host on the local network.
-        UnityWebRequest request = UnityWebRequest.Get(string.Format("192.168.0.6/{0}", fn));
+        UnityWebRequest request = UnityWebRequest.Get(string.Format("{0}/{1}", host, fn));
         yield return request.SendWebRequest();
         // The response is decoded without checking whether the request succeeded.
         byte[] results = request.downloadHandler.data;

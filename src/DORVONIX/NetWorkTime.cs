@@ -32,6 +32,10 @@ namespace DORVONIX
 		public UnityEvent onInited;
 		public UnityEvent onTimer;
 		public bool debugMode=false;
+		/// <summary>
+		/// The host time.txt is fetched from, with no scheme.
+		/// </summary>
+		public string host = "203.0.113.10";
 
 		void Start ()
 		{
@@ -47,7 +51,7 @@ namespace DORVONIX
 
 		IEnumerator GetTime ()
 		{
-			UnityWebRequest www = UnityWebRequest.Get ("203.0.113.10/time.txt");
+			UnityWebRequest www = UnityWebRequest.Get (host + "/time.txt");
 			yield return www.SendWebRequest ();
 
 			if (www.isHttpError || www.isNetworkError) {

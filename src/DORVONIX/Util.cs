@@ -131,7 +131,7 @@ namespace DORVONIX
         /// <summary>
         /// Group 0 is the whole match. No match gives "".
         /// </summary>
-        public static string get(string text, string pattern, int i)
+        public static string get(string text, string pattern, int i = 0)
         {
             return new Regex(pattern).Match(text).Groups[i].Value;
         }

@@ -60,4 +60,38 @@ namespace Excel
         public List<int> col_6s;
         
     }
+    /// <summary>
+    /// One item row: col_1 index, col_2 name, col_3 description, col_4 price, col_5 effect, col_6 type.
+    /// </summary>
+    public class sheet2_RowData
+    {
+        public int col_1;
+        public string col_2;
+        public string col_3;
+        public int col_4;
+        public string col_5;
+        public int col_6;
+        public static sheet2_RowData clone(sheet2_RowData item)
+        {
+            sheet2_RowData row = new sheet2_RowData();
+            row.col_1 = item.col_1;
+            row.col_2 = item.col_2;
+            row.col_3 = item.col_3;
+            row.col_4 = item.col_4;
+            row.col_5 = item.col_5;
+            row.col_6 = item.col_6;
+            return row;
+        }
+        public static sheet2_RowData init(int col_1, string col_2, string col_3, int col_4, string col_5, int col_6)
+        {
+            sheet2_RowData row = new sheet2_RowData();
+            row.col_1 = col_1;
+            row.col_2 = col_2;
+            row.col_3 = col_3;
+            row.col_4 = col_4;
+            row.col_5 = col_5;
+            row.col_6 = col_6;
+            return row;
+        }
+    }
 }
