@@ -56,7 +56,8 @@ namespace KBEngine
 
         public void sendCall(Bundle inbundle)
         {
-            Server.instance.onBaseCall((inbundle ?? bundle).stream);
+            MemoryStream stream = (inbundle ?? bundle).stream;
+            KBEngineApp.app.send(() => Server.instance.onBaseCall(stream));
             bundle = null;
         }
     }

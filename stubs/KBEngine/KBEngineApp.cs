@@ -1,5 +1,6 @@
 // Stand-in for the KBEngine client plugin's KBEngineApp and KBEMain: logs in to the in-process Server and
-// makes the player's entity as the real client does.
+// makes the player's entity as the real client does. What goes to the server is handled on KBEMain's next
+// Update, as replies come over the network.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,12 +15,20 @@ namespace KBEngine
         public bool connected;
         public int entity_id;
         public Dictionary<int, Entity> entities = new Dictionary<int, Entity>();
+        Queue<Action> network = new Queue<Action>();
 
         public KBEngineApp(KBEMain args) { ip = args.ip; port = args.port; app = this; }
 
         public static KBEngineApp getSingleton() => app;
 
-        public void login(string username, string password, byte[] datas) => Server.instance.login(this, username, password);
+        public void login(string username, string password, byte[] datas) => send(() => Server.instance.login(this, username, password));
+
+        internal void send(Action toServer) => network.Enqueue(toServer);
+
+        public void process()
+        {
+            while (network.Count > 0) network.Dequeue()();
+        }
 
         public Entity player() => entities.TryGetValue(entity_id, out var e) ? e : null;
 
@@ -45,5 +54,6 @@ namespace KBEngine
         public string ip = "127.0.0.1";
         public int port = 20013;
         void Awake() { new KBEngineApp(this); }
+        void Update() { KBEngineApp.app.process(); }
     }
 }
