@@ -49,49 +49,53 @@ public static class Game
     static System.Collections.Generic.IEnumerable<GameObject> all(string path) =>
         Engine.gameObjects.Where(g => { string p = Util.getGameObjectPath(g.transform); return p == path || p.EndsWith("/" + path); });
 
+    /// <summary>Runs one command as the input of one frame, after its Starts and before its Updates.</summary>
     public static string command(string line)
     {
         string[] words = line.Trim().Split(new[] { ' ' }, 3);
         var output = new StringBuilder();
-        try
+        if (words[0] == "wait" && words.Length > 1 && float.TryParse(words[1], out float seconds)) wait(seconds);
+        Engine.frame(step, () =>
         {
-            switch (words[0])
-            {
-                case "click":
-                    Button button = all(words[1]).Select(g => g.GetComponent<Button>())
-                        .FirstOrDefault(b => b != null && b.gameObject.activeInHierarchy && b.interactable);
-                    if (button == null) output.AppendLine("no button to press: " + words[1]);
-                    else button.onClick.Invoke();
-                    break;
-                case "type":
-                    InputField input = find<InputField>(words[1]);
-                    if (input == null) output.AppendLine("no input field: " + words[1]);
-                    else input.text = words.Length > 2 ? words[2] : "";
-                    break;
-                case "wait":
-                    wait(float.Parse(words[1]));
-                    break;
-                case "show":
-                    foreach (GameObject g in Engine.gameObjects.ToArray())
-                    {
-                        string path = Util.getGameObjectPath(g.transform), under = words.Length > 1 ? words[1] : path;
-                        if (g.activeInHierarchy && g.GetComponent<Text>() is Text label && ("/" + path + "/").Contains("/" + under + "/"))
-                            output.AppendLine(path + ": " + label.text);
-                    }
-                    break;
-                case "focus":
-                    Engine.focus(true);
-                    break;
-                case "":
-                    break;
-                default:
-                    output.AppendLine("commands: click PATH, type PATH TEXT, wait SECONDS, show [PATH], focus");
-                    break;
-            }
-        }
-        catch (Exception e) { Debug.LogException(e); }
-        Engine.frame(step);
+            try { run(words, output); }
+            catch (Exception e) { Debug.LogException(e); }
+        });
         return output.ToString();
+    }
+
+    static void run(string[] words, StringBuilder output)
+    {
+        switch (words[0])
+        {
+            case "click":
+                Button button = all(words[1]).Select(g => g.GetComponent<Button>())
+                    .FirstOrDefault(b => b != null && b.gameObject.activeInHierarchy && b.interactable);
+                if (button == null) output.AppendLine("no button to press: " + words[1]);
+                else button.onClick.Invoke();
+                break;
+            case "type":
+                InputField input = find<InputField>(words[1]);
+                if (input == null) output.AppendLine("no input field: " + words[1]);
+                else input.text = words.Length > 2 ? words[2] : "";
+                break;
+            case "show":
+                foreach (GameObject g in Engine.gameObjects.ToArray())
+                {
+                    string path = Util.getGameObjectPath(g.transform), under = words.Length > 1 ? words[1] : path;
+                    if (g.activeInHierarchy && g.GetComponent<Text>() is Text label && ("/" + path + "/").Contains("/" + under + "/"))
+                        output.AppendLine(path + ": " + label.text);
+                }
+                break;
+            case "focus":
+                Engine.focus(true);
+                break;
+            case "wait":
+            case "":
+                break;
+            default:
+                output.AppendLine("commands: click PATH, type PATH TEXT, wait SECONDS, show [PATH], focus");
+                break;
+        }
     }
 
     public static void Main()

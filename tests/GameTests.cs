@@ -66,11 +66,11 @@ public class GameTests
         Game.command("click attack_btn");
         Assert.Equal("你对黄巾贼兵造成20点伤害", Scene.log().Last());
         Assert.Equal(11, core.wuli);
-        Game.wait(1);
+        Game.wait(1.1f);
         Assert.Equal("你受到来自黄巾贼兵的5点伤害.", Scene.log().Last());
         Assert.Equal((105, 6), (core.bingli, core.tonglu));
         Game.command("click attack_btn");
-        Game.wait(1);
+        Game.wait(1.1f);
         Assert.Equal("你打败了黄巾贼兵", Scene.log().Last());
         Assert.Equal((0, 1), (core.difang.dfIndex, core.guankaTimes));
         Assert.Equal(new[] { "武力之果" }, core.bags.Select(b => b.bagName));
@@ -84,7 +84,7 @@ public class GameTests
         core.bingli = 5;
         Game.wait(0.5f);
         Game.command("click attack_btn");
-        Game.wait(1);
+        Game.wait(1.1f);
         Assert.Equal(new[] { "你受到来自黄巾力士的5点伤害.", "你被黄巾力士打败了" }, Scene.log().Skip(1));
         Assert.Equal((0, 0), (core.bingli, core.difang.dfIndex));
     }
