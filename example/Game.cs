@@ -31,10 +31,10 @@ public static class Game
     }
 
     /// <summary>open, then the loading runs to its end and the game scene starts.</summary>
-    public static void start()
+    public static void start(Action everyFrame = null)
     {
         open();
-        while (Engine.scene != 1) Engine.frame(step);
+        while (Engine.scene != 1) { Engine.frame(step); everyFrame?.Invoke(); }
         Engine.frame(step);
     }
 
@@ -100,7 +100,12 @@ public static class Game
 
     public static void Main()
     {
-        start();
+        string shown = "";
+        start(() =>
+        {
+            Text num = find<Text>("num_txt");
+            if (num && num.text != shown && num.text.EndsWith("0%")) Console.WriteLine("加载 " + (shown = num.text));
+        });
         Console.WriteLine("游戏已开始。commands: click PATH, type PATH TEXT, wait SECONDS, show [PATH], focus");
         string line;
         while ((line = Console.ReadLine()) != null) Console.Write(command(line));
