@@ -32,21 +32,16 @@ namespace KBEngine
         public Vector3 readVector3() => new Vector3(readFloat(), readFloat(), readFloat());
 
         public void writeUint8(byte v) => data.Add(v);
-        public void writeUint16(ushort v) => data.AddRange(BitConverter.GetBytes(v));
         public void writeUint32(uint v) => data.AddRange(BitConverter.GetBytes(v));
         public void writeUint64(ulong v) => data.AddRange(BitConverter.GetBytes(v));
         public void writeInt32(int v) => data.AddRange(BitConverter.GetBytes(v));
         public void writeString(string v) { data.AddRange(Encoding.UTF8.GetBytes(v)); data.Add(0); }
         public void writeUnicode(string v) { var b = Encoding.UTF8.GetBytes(v); writeUint32((uint)b.Length); data.AddRange(b); }
-        public void writeVector3(Vector3 v) { foreach (var f in new[] { v.x, v.y, v.z }) data.AddRange(BitConverter.GetBytes(f)); }
     }
 
     public class Bundle
     {
         public MemoryStream stream = new MemoryStream();
-        public void writeUint8(byte v) => stream.writeUint8(v);
-        public void writeUint16(ushort v) => stream.writeUint16(v);
-        public void writeUint32(uint v) => stream.writeUint32(v);
         public void writeUint64(ulong v) => stream.writeUint64(v);
         public void writeInt32(int v) => stream.writeInt32(v);
         public void writeString(string v) => stream.writeString(v);
