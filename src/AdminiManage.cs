@@ -23,17 +23,23 @@ public class AdminiManage : MonoBehaviour
             // The list is replaced before each lookup, so lines printed by an earlier lookup are
             // dropped.
             contents = new List<string>();
-            ulong id = ulong.Parse(DORVONIX.Util.get(id_input.text, "\\d+"));
+            if (!ulong.TryParse(DORVONIX.Util.get(id_input.text, "\\d+"), out ulong id))
+                return;
             UserManage.account.baseEntityCall.aboutPlayer(id);
         });
         send_btn.onClick.AddListener(() =>
         {
-            ulong id = ulong.Parse(DORVONIX.Util.get(id_input.text, "\\d+"));
+            if (!ulong.TryParse(DORVONIX.Util.get(id_input.text, "\\d+"), out ulong id))
+                return;
             UserManage.account.baseEntityCall.chongzhi(id, gn_dd.captionText.text,  title_input.text, content_input.text);
             id_input.text = "";
         });
 
         KBEngine.Event.registerOut("print", this, "onprint");
+    }
+    private void OnDestroy()
+    {
+        KBEngine.Event.deregisterOut(this);
     }
 
     public void onprint(string content)

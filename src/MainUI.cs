@@ -71,6 +71,10 @@ public class MainUI : MonoBehaviour
         // that call silently.
         KBEngine.Event.registerOut("show",this,"show");
     }
+    private void OnDestroy()
+    {
+        KBEngine.Event.deregisterOut(this);
+    }
 
     public void onProChanged()
     {

@@ -14,9 +14,13 @@ public class RankManage : MonoBehaviour {
 
     public IEnumerator loadPatch(string fn, System.Action<string> callback)
     {
-        UnityWebRequest request = UnityWebRequest.Get(string.Format("{0}/{1}", host, fn));
+        using UnityWebRequest request = UnityWebRequest.Get(string.Format("{0}/{1}", host, fn));
         yield return request.SendWebRequest();
-        // The response is decoded without checking whether the request succeeded.
+        if (request.isHttpError || request.isNetworkError)
+        {
+            Debug.Log(request.error);
+            yield break;
+        }
         byte[] results = request.downloadHandler.data;
         callback(Encoding.UTF8.GetString(results));
     }

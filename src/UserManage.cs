@@ -182,7 +182,6 @@ public class UserManage : MonoBehaviour
 
             if (KBEngineApp.app == null)
             {
-                onDisconnected();
                 print("连接中断，正在尝试连接...");
             }
         }

@@ -7,7 +7,7 @@ public class AccountTests
     static Core core => Core.instanse;
 
     [Fact]
-    public void login_hides_the_panel_keeps_the_credentials_and_a_wrong_password_is_refused()
+    public void login_hides_the_panel_keeps_the_account_not_the_password_and_a_wrong_password_is_refused()
     {
         Game.start();
         Game.command("click system_btn");
@@ -19,13 +19,13 @@ public class AccountTests
         Assert.Contains("登陆成功", Scene.messages());
         Assert.False(Game.find("loginregistPlane").activeSelf);
         Assert.True(Game.find("nickPlane").activeSelf);
-        Assert.Equal(("liubei", "123"), (PlayerPrefs.GetString("LoginControlaccount"), PlayerPrefs.GetString("LoginControlpassword")));
+        Assert.Equal(("liubei", ""), (PlayerPrefs.GetString("LoginControlaccount"), PlayerPrefs.GetString("LoginControlpassword")));
 
         Game.command("type password_input 456");
         Game.command("focus");
         Assert.Contains("用户名或密码错误", Scene.messages());
         Assert.True(Scene.pressable("login_btn"));
-        Assert.Equal("123", PlayerPrefs.GetString("LoginControlpassword"));
+        Assert.Equal("", PlayerPrefs.GetString("LoginControlpassword"));
     }
 
     [Fact]

@@ -93,17 +93,18 @@ public class ComponentTests
     }
 
     [Fact]
-    public void set_time_out_fires_once_after_its_time_and_shows_the_seconds_left()
+    public void set_time_out_fires_once_after_its_time_enables_once_and_shows_the_seconds_left()
     {
         SetTimeOut timeOut = place<SetTimeOut>("timeout", false);
         timeOut.timeBeforeDisable = 2;
-        int fired = 0;
+        int fired = 0, enabled = 0;
         timeOut.ontimeout.AddListener(() => fired++);
+        timeOut.onenable.AddListener(() => enabled++);
         timeOut.gameObject.SetActive(true);
         Text label = text("label", "");
         Game.wait(0.5f);
         timeOut.setText(label);
-        Assert.Equal(("1", 0), (label.text, fired));
+        Assert.Equal(("1", 0, 1), (label.text, fired, enabled));
         Game.wait(2);
         Assert.Equal((1, false), (fired, timeOut.enabled));
         label.text = "End";

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using DORVONIX;
 using UnityEngine;
 using Xunit;
@@ -6,12 +7,17 @@ using Xunit;
 public class WebTests
 {
     [Fact]
-    public void the_rank_list_shows_rank_name_and_score_of_each_served_line()
+    public void the_rank_list_shows_rank_name_and_score_of_each_served_line_and_nothing_on_an_error()
     {
         Game.start();
         Assert.Equal(3, Game.find<RankManage>("RankManage").ranks.Length);
         Assert.Equal(("2", "刘备", "87500"), (Scene.text("RankManage/scrollPlane/1/rank_txt"),
             Scene.text("RankManage/scrollPlane/1/playerName_txt"), Scene.text("RankManage/scrollPlane/1/score_txt")));
+
+        RankManage missing = new GameObject("missing").AddComponent<RankManage>();
+        missing.host = WebServer.start(Directory.CreateTempSubdirectory().FullName);
+        Game.wait(0.1f);
+        Assert.Empty(missing.ranks);
     }
 
     [Fact]

@@ -51,7 +51,7 @@ namespace DORVONIX
 
 		IEnumerator GetTime ()
 		{
-			UnityWebRequest www = UnityWebRequest.Get (host + "/time.txt");
+			using UnityWebRequest www = UnityWebRequest.Get (host + "/time.txt");
 			yield return www.SendWebRequest ();
 
 			if (www.isHttpError || www.isNetworkError) {

@@ -23,7 +23,6 @@ namespace DORVONIX
         private Text text;
         private void Start()
         {
-            onenable.Invoke();
         }
         private void Awake()
         {

@@ -10,7 +10,7 @@ namespace SG
     public class LoginControl : MonoBehaviour
     {
         /// <summary>
-        /// Prefix of the PlayerPrefs keys, giving "LoginControlaccount" and "LoginControlpassword".
+        /// Prefix of the PlayerPrefs keys, giving "LoginControlaccount"; "LoginControlpassword" is only cleared.
         /// </summary>
         private string key = "LoginControl";  /// 缓存账号密码参数
         private string serverIP;    /// ip地址
@@ -70,7 +70,7 @@ namespace SG
             set
             {
                 password_input.text = value;
-                PlayerPrefs.SetString(key + "password", value);
+                PlayerPrefs.DeleteKey(key + "password");
             }
         }
         public void login()
@@ -85,8 +85,8 @@ namespace SG
         }
         public void onaccountInit()
         {
-            // Assigning the fields to themselves runs the setters, so the credentials reach
-            // PlayerPrefs only after a successful login.
+            // Assigning the fields to themselves runs the setters, so the account reaches
+            // PlayerPrefs only after a successful login; the password is kept out of it.
             account = account_input.text;
             password = password_input.text;
             KBEngine.KBEngineApp.getSingleton().player();

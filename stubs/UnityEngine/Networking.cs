@@ -6,11 +6,11 @@ namespace UnityEngine.Networking
 {
     public class DownloadHandler
     {
-        public byte[] data = new byte[0];
+        public byte[] data;
         public string text => System.Text.Encoding.UTF8.GetString(data);
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
         public string url;
@@ -36,5 +36,7 @@ namespace UnityEngine.Networking
             }
             return new AsyncOperation { progress = 1, isDone = true };
         }
+
+        public void Dispose() { }
     }
 }
