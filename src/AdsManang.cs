@@ -36,15 +36,14 @@ public class AdsManang : MonoBehaviour
 
     public void onAdsCallback()
     {
-        // Util.ramdon's exact bounds are not shown; _i is used as a 1-based index into col_2s, so
-        // it must stay within that list.
-        int _i = Util.ramdon(1, 4);
-        int _n = Util.ramdon(1, 11);
-        for (int _j = 0; _j < _n; _j++)
+        // Util.ramdon excludes its max, so bagindex is 1 to 3, a 1-based row of sheet2.
+        int bagindex = Util.ramdon(1, 4);
+        int count = Util.ramdon(1, 11);
+        for (int i = 0; i < count; i++)
         {
-            Core.instanse.addBag(_i);
+            Core.instanse.addBag(bagindex);
         }
-        FindObjectOfType<MSGManage>().show(string.Format("获得 {0} X {1}", sheet2.instanse.col_2s[_i - 1], _n));
+        FindObjectOfType<MSGManage>().show(string.Format("获得 {0} X {1}", sheet2.instanse.col_2s[bagindex - 1], count));
     }
     // Update is called once per frame
     void Update()

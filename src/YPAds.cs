@@ -36,13 +36,13 @@ public class YPAds : MonoBehaviour
     public void ShowRewardedVideo()
     {
         // Picks one item kind and a count, then adds that item to the bag once per count.
-        int _i = Util.ramdon(1, 4);
-        int _n = Util.ramdon(1, 11);
-        for (int _j = 0; _j < _n; _j++)
+        int bagindex = Util.ramdon(1, 4);
+        int count = Util.ramdon(1, 11);
+        for (int i = 0; i < count; i++)
         {
-            Core.instanse.addBag(_i);
+            Core.instanse.addBag(bagindex);
         }
-        FindObjectOfType<MSGManage>().show(string.Format("获得 {0} X {1}", sheet2.instanse.col_2s[_i - 1], _n));
+        FindObjectOfType<MSGManage>().show(string.Format("获得 {0} X {1}", sheet2.instanse.col_2s[bagindex - 1], count));
     }
     public void loadRewardedVideo()
     {

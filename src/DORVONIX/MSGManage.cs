@@ -27,9 +27,9 @@ namespace DORVONIX
             gObject.transform.localScale = new Vector3(1,1,1);
 
 
-            Text b = gObject.GetComponentInChildren<Text>();
-            b.text = content;
-            b.color = Color.white;
+            Text text = gObject.GetComponentInChildren<Text>();
+            text.text = content;
+            text.color = Color.white;
 
             iTween.MoveTo(gObject,iTween.Hash(
                 "y",gObject.transform.position.y + 1,
@@ -60,9 +60,9 @@ namespace DORVONIX
             gObject.transform.localScale = new Vector3(1,1,1);
 
 
-            Text b = gObject.GetComponentInChildren<Text>();
-            b.text = content;
-            b.color = Color.white;
+            Text text = gObject.GetComponentInChildren<Text>();
+            text.text = content;
+            text.color = Color.white;
 
             iTween.MoveTo(gObject,iTween.Hash(
                 "y",gObject.transform.position.y + 1,
