@@ -26,7 +26,6 @@ public class Bag {
     /// </summary>
     public static List<Bag> getBags()
     {
-        Core core = GameObject.FindObjectOfType<Core>();
         List<int> playerPrefsbag = Util.arrayTolist(Util.stringArrayToIntArray(PlayerPrefs.GetString("bagindexs","")));
         List<Bag> realBags = new List<Bag>();
         foreach(int index in playerPrefsbag)

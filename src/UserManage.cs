@@ -136,8 +136,6 @@ public class UserManage : MonoBehaviour
     /// </summary>
     public void onDisconnected()
     {
-        var a = PlayerPrefs.GetString("LoginControlaccount");
-        var b = PlayerPrefs.GetString("LoginControlpassword");
         loginControl.login();
         id_txt.text = "ID:";
         nick_txt.text = "呢称:";
@@ -173,8 +171,6 @@ public class UserManage : MonoBehaviour
         {
             return;
         }
-        var _userName = PlayerPrefs.GetString("LoginControlaccount");
-        var _userPassword = PlayerPrefs.GetString("LoginControlpassword");
         if (focus)
         {
 

@@ -18,7 +18,7 @@ namespace DORVONIX
         public Text show(string content)
         {
             print(content);
-            GameObject gObject = GameObject.Instantiate(this.preMSG) as GameObject;
+            GameObject gObject = GameObject.Instantiate(this.preMSG);
             // Position is set before parenting, so the world position (0,0,1) is kept.
             gObject.transform.position = new Vector3(0,0,1);
             gObject.transform.SetParent(this.parentTra);
@@ -54,7 +54,7 @@ namespace DORVONIX
         /// </summary>
         public Text show2(string content)
         {
-            GameObject gObject = GameObject.Instantiate(this.preMSG2) as GameObject;
+            GameObject gObject = GameObject.Instantiate(this.preMSG2);
             gObject.transform.position = new Vector3(0,0,1);
             gObject.transform.SetParent(this.parentTra);
             gObject.transform.localScale = new Vector3(1,1,1);

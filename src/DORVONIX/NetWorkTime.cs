@@ -14,7 +14,7 @@ namespace DORVONIX
 	{
 		
 		[HideInInspector]
-		public DateTime time= new DateTime(1970,1,1);
+		public DateTime time= T1970;
 		public static DateTime T1970 {
 			get {
 				return new DateTime (1970, 1, 1);
@@ -28,7 +28,7 @@ namespace DORVONIX
 				return FindObjectOfType<NetWorkTime> ().time;
 			}
 		}
-		public bool isinited{ get { return time != new DateTime (1970, 1, 1); } }
+		public bool isinited{ get { return time != T1970; } }
 		public UnityEvent onInited;
 		public UnityEvent onTimer;
 		public bool debugMode=false;
@@ -96,7 +96,7 @@ namespace DORVONIX
 		public static DateTime fromTimedelta (int timedelta)
 		{
 			DateTime start = new DateTime (1970, 1, 1, 8, 0, 0);
-			return start.AddSeconds ((double)timedelta);
+			return start.AddSeconds (timedelta);
 		}
 
 		 public static double nowTimedelta ()

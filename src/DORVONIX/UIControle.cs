@@ -2,7 +2,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine;
 using System.Collections.Generic;
-using DORVONIX;
 
 namespace DORVONIX
 {
